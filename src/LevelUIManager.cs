@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Has no members and adds no behaviour.
+/// </summary>
+public class LevelUIManager : MonoBehaviour
+{
+
+}
