@@ -15,10 +15,10 @@ public abstract class Host
 
     protected Host()
     {
-        Time.timeScale = 1;
         PlayerPrefs.DeleteAll();
         SceneManager.scenesInBuild = new[] { "Menu", "Loading", "1Level", "2Level" };
         Open(2);
+        Time.timeScale = 1;
     }
 
     protected static void Open(int scene)
@@ -97,6 +97,25 @@ public abstract class Host
         level.maxLifeCounts = lives;
         level.GoldsToAddLife = goldsToAddLife;
         return level;
+    }
+
+    protected static GameObject CheckPoint(float x)
+    {
+        GameObject point = Make("CheckPoint", x, 0.5f);
+        Box(point, true);
+        point.AddComponent<CheckPointactivate>();
+        Make("Flame", x, 1, parent: point).AddComponent<Animator>();
+        return point;
+    }
+
+    protected static bool Lit(GameObject point) => point.GetComponentInChildren<Animator>().GetBool("fireon");
+
+    protected static GameObject Particle()
+    {
+        GameObject prefab = Prefab("Particle");
+        prefab.AddComponent<ParticleSystem>().duration = 0.5f;
+        prefab.AddComponent<DestroyParticle>();
+        return prefab;
     }
 
     protected static int Count<T>() where T : Component =>
