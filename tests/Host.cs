@@ -99,11 +99,17 @@ public abstract class Host
         return level;
     }
 
+    /// <summary>A unit trigger box at (x, y) with the script T on it.</summary>
+    protected static T Trigger<T>(string name, float x = 0, float y = 0.5f, GameObject parent = null) where T : Component
+    {
+        GameObject go = Make(name, x, y, parent: parent);
+        Box(go, true);
+        return go.AddComponent<T>();
+    }
+
     protected static GameObject CheckPoint(float x)
     {
-        GameObject point = Make("CheckPoint", x, 0.5f);
-        Box(point, true);
-        point.AddComponent<CheckPointactivate>();
+        GameObject point = Trigger<CheckPointactivate>("CheckPoint", x).gameObject;
         Make("Flame", x, 1, parent: point).AddComponent<Animator>();
         return point;
     }

@@ -14,9 +14,8 @@ public class LevelTests : Host
         PlayerController player = Player();
         foreach (float x in new[] { 2f, 3f })
         {
-            GameObject gold = Make("Gold", x, 0.5f, "Gold");
-            Box(gold, true);
-            gold.AddComponent<Gold>().pickAudio = gold.AddComponent<AudioSource>();
+            Gold gold = Trigger<Gold>("Gold", x);
+            gold.pickAudio = gold.gameObject.AddComponent<AudioSource>();
         }
         Engine.Step();
         player.rightBtnPressed();
@@ -70,9 +69,7 @@ public class LevelTests : Host
         respawn.RespawnDelay = 1;
         respawn.DeathParticle = Particle();
         respawn.RespawnParticle = Particle();
-        GameObject killer = Make("Spikes", 4, 0.5f);
-        Box(killer, true);
-        killer.AddComponent<KillPlayer>();
+        Trigger<KillPlayer>("Spikes", 4);
         PlayerController player = Player();
         player.slidespeed = 0;
         Engine.Run(1.1f);
@@ -116,9 +113,7 @@ public class LevelTests : Host
     public void DoorUnlocksTheNextLevelAndTheButtonLoadsIt()
     {
         LevelController level = Level();
-        GameObject door = Make("Door", 0, 0.5f);
-        Box(door, true);
-        door.AddComponent<Door>();
+        Trigger<Door>("Door");
         Player();
         Engine.Run(0.1f);
         Assert.Equal(1, PlayerPrefs.GetInt("2"));

@@ -48,12 +48,8 @@ public class PropTests : Host
         PlayerController player = Player();
         var sprite = player.GetComponent<SpriteRenderer>();
         sprite.color = new Color(0.3f, 0.3f, 0.3f);
-        GameObject paint = Make("Paint", 0, 0.5f);
-        Box(paint, true);
-        paint.AddComponent<ChangeColors>();
-        GameObject flower = Make("Flower", 0, 0.5f);
-        Box(flower, true);
-        flower.AddComponent<FlipFlower>();
+        Trigger<ChangeColors>("Paint");
+        GameObject flower = Trigger<FlipFlower>("Flower").gameObject;
         Engine.Run(0.05f);
         Assert.NotEqual(0.3f, sprite.color.r);
         Assert.Equal(1, flower.transform.localScale.x);
