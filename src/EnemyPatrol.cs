@@ -23,7 +23,12 @@ public class EnemyPatrol : MonoBehaviour
     {
         // Turns around at a wall or when edgeCheck finds no ground ahead.
         if (hittingWall || !notOutEdge)
+        {
             movingRight = !movingRight;
+            // The probes run once per physics step; clear them so one hit turns the enemy only once.
+            hittingWall = false;
+            notOutEdge = true;
+        }
 
         if (movingRight)
         {

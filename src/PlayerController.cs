@@ -108,13 +108,14 @@ public class PlayerController : MonoBehaviour
     void isOnGround()
     {
         // The 0.55 ray length assumes the pivot sits about half a unit above the character's feet.
-        if (Physics2D.Raycast(transform.position,
+        // A rising character has just jumped, so the ray still near the ground resets nothing.
+        if (rb.velocity.y <= 0 && Physics2D.Raycast(transform.position,
             Vector2.down, 0.55f, groundLayer).collider != null)
         {
             jumpTimes = 0;
         }
 
-        if (Physics2D.Raycast(transform.position,
+        if (rb.velocity.y <= 0 && Physics2D.Raycast(transform.position,
             Vector2.down, 0.55f, WaterLayer).collider != null)
         {
             jumpTimes = 0;

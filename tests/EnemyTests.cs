@@ -28,6 +28,7 @@ public class EnemyTests : Host
                 turns.Add(enemy.transform.position.x);
             Assert.Equal(-System.Math.Sign(body.velocity.x), enemy.transform.localScale.x);
         }
+        Assert.Equal(2, turns.Count);
         Assert.Contains(turns, x => x > 1.6f && x < 1.9f);
         Assert.Contains(turns, x => x > -4.6f && x < -4.3f);
         Assert.InRange(enemy.transform.position.y, 0.49f, 0.51f);
