@@ -7,7 +7,7 @@ public class JumpEnemy : MonoBehaviour
     private Rigidbody2D rb2d;
     private void Awake()
     {
-        StartPosition = (Vector2)transform.position;
+        StartPosition = transform.position;
         rb2d = GetComponent<Rigidbody2D>();
     }
 
